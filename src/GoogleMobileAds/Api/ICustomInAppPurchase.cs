@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api
+{
+    public interface ICustomInAppPurchase
+    {
+        string ProductId { get; }
+        void RecordResolution(PurchaseResolutionType resolution);
+    }
+}

@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api
+{
+    public interface IInAppPurchaseResult
+    {
+        string ProductId { get; }
+        void FinishPurchase();
+    }
+}

@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    public enum PurchaseResolutionType
+    {
+        Failure,
+        Success,
+        Cancelled,
+        InvalidProduct
+    }
+}
