@@ -28,9 +28,11 @@ namespace UnityEngine.SceneManagement
         }
 
         // Start once before a behaviour's first Update, Update for each enabled behaviour on an active object,
-        // then the Invokes that are due in scaled game time, then the level load asked for during the frame
+        // then the Invokes that are due in scaled game time, then the level load asked for during the frame.
+        // A load that a click asked for between frames ends the click's frame, before any time passes.
         public static void Frame(float seconds)
         {
+            if (pending >= 0) Load(pending);
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
             List<MonoBehaviour> behaviours = objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(Running).ToList();
