@@ -202,7 +202,7 @@ public class GamManager : MonoBehaviour
             Enimeskilled.text = CharacterDamage.counter.ToString() + "*100 =" + totallEnemieskilled * 100;
 
             //time
-            time = (Gametimer % 60).ToString("f1");
+            time = Gametimer.ToString("f1");
 
             timetaken.text = time + " Sec";
 
@@ -234,7 +234,7 @@ public class GamManager : MonoBehaviour
 
 
             }
-            else if (Gametimer < 30 && totallbulletsfired > 15 && totallbulletsfired < 30)
+            else if (Gametimer < 30 && totallbulletsfired >= 15 && totallbulletsfired < 30)
             {
                 MissionPoints.text = 250.ToString();
 
@@ -244,7 +244,7 @@ public class GamManager : MonoBehaviour
 
 
             }
-            else if (Gametimer > 30 && Gametimer < 50 && totallbulletsfired > 15 && totallbulletsfired < 30)
+            else if (Gametimer > 30 && Gametimer < 50 && totallbulletsfired >= 15 && totallbulletsfired < 30)
             {
                 MissionPoints.text = 200.ToString();
 
@@ -254,7 +254,7 @@ public class GamManager : MonoBehaviour
                 rewards.text = totallrewardpoints.ToString();
 
             }
-            else if (Gametimer > 50 && Gametimer < 100 && totallbulletsfired > 30 && totallbulletsfired < 60)
+            else if (Gametimer > 50 && Gametimer < 100 && totallbulletsfired >= 30 && totallbulletsfired < 60)
             {
                 MissionPoints.text = 100.ToString();
 

@@ -319,6 +319,7 @@ public class GameTests
         GamManager.headshotcounter = 1;
         GamManager.levelcomplete = true;
         Run("wait 0.1");
+        Assert.Equal(timer.ToString("f1") + " Sec", Named("timetaken").GetComponent<Text>().text);
         Assert.Equal(fired, Named("Numberofbulletsfired").GetComponent<Text>().text);
         Assert.Equal(points.ToString(), Named("MissionPoints").GetComponent<Text>().text);
         Assert.Equal((points + 200).ToString(), Named("rewards").GetComponent<Text>().text);
