@@ -59,7 +59,7 @@ public class GamManager : MonoBehaviour
     bool native;
     string time;
 
-    FPSRigidBodyWalker myvariable = new FPSRigidBodyWalker();
+    FPSRigidBodyWalker fpswalker = new FPSRigidBodyWalker();
     FPSPlayer fpsplayer = new FPSPlayer();
 
 
