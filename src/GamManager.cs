@@ -57,7 +57,6 @@ public class GamManager : MonoBehaviour
 
     bool once;
     bool native;
-    string time;
 
     FPSRigidBodyWalker fpswalker = new FPSRigidBodyWalker();
     FPSPlayer fpsplayer = new FPSPlayer();
@@ -202,9 +201,7 @@ public class GamManager : MonoBehaviour
             Enimeskilled.text = CharacterDamage.counter.ToString() + "*100 =" + totallEnemieskilled * 100;
 
             //time
-            time = Gametimer.ToString("f1");
-
-            timetaken.text = time + " Sec";
+            timetaken.text = Gametimer.ToString("f1") + " Sec";
 
             //headshots
             Headshots.text = headshotcounter.ToString() + "*100=" + headshotcounter * 100;
